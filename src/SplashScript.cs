@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class SplashScript : MonoBehaviour 
+{	
+	public UISprite progressBarrr;
+	
+	private float value;
+	
+	
+	// Use this for initialization
+	void Start ()
+	{
+		value = 0;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		value +=0.003f;
+		float temp = progressBarrr.fillAmount;
+		print("current health" + value);
+		progressBarrr.fillAmount = value;
+		if(value >= 1)
+		{
+			Application.LoadLevel(Application.loadedLevel + 1);
+		}
+	}
+}
