@@ -12,10 +12,12 @@ public class LevelHandler : MonoBehaviour {
 	public GameObject myGUn;
 	public GameObject redBloodSp;
 	public UISprite enemyHeath;
+	public GameObject[] allLevels;
 	
 	// Use this for initialization
 	void Start () 
 	{
+		allLevels[PlayerPrefs.GetInt("SelectedLevel", 1) - 1].SetActive(true);
 	}
 	
 	// Update is called once per frame

@@ -30,6 +30,9 @@ public class MenuButtonClicks : MonoBehaviour {
 		exitDialogPanel = menuFinder.GetComponent<MenuHandler>().ExitDialogPanel;
 		SoundOnButton = menuFinder.GetComponent<MenuHandler>().SoundOnBtn;
 		SoundOffButton = menuFinder.GetComponent<MenuHandler>().SoundOffBtn;
+		SettingPanell = menuFinder.GetComponent<MenuHandler>().SettingPanel;
+		MusicOnButton = menuFinder.GetComponent<MenuHandler>().MusicOnBtn;
+		MusicOffButton = menuFinder.GetComponent<MenuHandler>().MusicOffBtn;
 		soundObj = menuFinder.GetComponent<SoundHandler>();
 	}
 	

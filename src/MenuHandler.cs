@@ -7,6 +7,9 @@ public class MenuHandler : MonoBehaviour {
 	
 	public GameObject SoundOnBtn;
 	public GameObject SoundOffBtn;
+	public GameObject SettingPanel;
+	public GameObject MusicOnBtn;
+	public GameObject MusicOffBtn;
 	
 	
 	// Use this for initialization
@@ -16,7 +19,7 @@ public class MenuHandler : MonoBehaviour {
 	}
 	void Start ()
 	{
-		MenuButtonClicks.rightArrowNo = 0;
+		ArrowButtons.rightArrowNo = 0;
 		
 		string soundValue;
 		string musicValue;
