@@ -56,6 +56,7 @@ public class CameraSmoothiness : MonoBehaviour {
 		
 		if (Input.GetMouseButtonDown (1)) {
 			mouseOrigin = Input.mousePosition;
+			isPanning = true;
 		} 
 		
 		if (Input.GetMouseButtonDown (2)) {

@@ -113,7 +113,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void MenuCameraDriftsTurnsBackAfter25SecondsAndTurnsWhenDragged ()
+	public void MenuCameraDriftsTurnsBackAfter25SecondsTurnsWhenDraggedAndPansWithTheRightButton ()
 	{
 		Engine.Load(1);
 		Transform camera = Find("MainCamera").transform;
@@ -125,6 +125,8 @@ public class GameTests
 		Assert.Equal(0, camera.forward.x);
 		Run("mousedown 0 400 240", "mousemove 420 240", "wait 0.1", "mouseup 0 420 240");
 		Assert.True(camera.forward.x > 0.01f);
+		Run("mousedown 1 400 240", "mousemove 400 300", "wait 0.1", "mouseup 1 400 300");
+		Assert.True(camera.position.y > 10.5f);
 	}
 
 	[Fact]
