@@ -36,16 +36,14 @@ public class CameraSmoothiness : MonoBehaviour {
 		{
 			if(transform.position.z >= -60)
 			{
-				Vector3 newVec1 = new Vector3(-0.01f, 0, 0);				
-				transform.position += newVec1;
+				transform.position += new Vector3(-0.01f, 0, 0);
 			}
 		}
 		else if(isPositionChanged)
 		{
 			if(transform.position.z <= 210)
 			{
-				Vector3 newVec = new Vector3(0.01f, 0, 0);				
-				transform.position += newVec;
+				transform.position += new Vector3(0.01f, 0, 0);
 			}
 		}
 		if (Input.GetMouseButtonDown (0)) {

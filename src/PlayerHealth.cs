@@ -45,14 +45,11 @@ public class PlayerHealth : MonoBehaviour {
 	public void DecreasePlayerHealth(float v)
 	{
 		healthValue -= v;
-		float currHealth;
-		currHealth = healthBar.GetComponent<UISprite>().fillAmount;
 		if(healthValue > 0)
 		{		
 			PlayerHitImage.SetActive(true);
 			healthBar.GetComponent<UISprite>().fillAmount = healthValue;
-			float tempHealth = healthValue;	
-			int final = (int)(tempHealth * 100);
+			int final = (int)(healthValue * 100);
 			print(final);
 			healthLabel.text = final.ToString() + "%";		
 		}

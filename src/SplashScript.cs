@@ -17,7 +17,6 @@ public class SplashScript : MonoBehaviour
 	void Update ()
 	{
 		value +=0.003f;
-		float temp = progressBarrr.fillAmount;
 		print("current health" + value);
 		progressBarrr.fillAmount = value;
 		if(value >= 1)
