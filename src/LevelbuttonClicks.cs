@@ -5,7 +5,7 @@ public class LevelbuttonClicks : MonoBehaviour {
 
 	private GameObject lvlHandler;
 	private GameObject[] allLocks;
-	private GameObject sp;
+	private GameObject loadingSp;
 	private SoundHandler soundObj;
 	
 	// Use this for initialization
@@ -13,7 +13,7 @@ public class LevelbuttonClicks : MonoBehaviour {
 	{		
 		lvlHandler = GameObject.Find("LevelHandler");
 		allLocks = lvlHandler.GetComponent<SelectionHandler>().allLocks;
-		sp = lvlHandler.GetComponent<SelectionHandler>().loadingSp;
+		loadingSp = lvlHandler.GetComponent<SelectionHandler>().loadingSp;
 		soundObj = lvlHandler.GetComponent<SoundHandler>();
 	}
 	
@@ -23,14 +23,14 @@ public class LevelbuttonClicks : MonoBehaviour {
 	
 	void OnClick ()
 	{
-		int s;
-		s = Int32.Parse(this.name);
+		int levelNo;
+		levelNo = Int32.Parse(this.name);
 		
-		if(!allLocks[s-1].activeInHierarchy)
+		if(!allLocks[levelNo-1].activeInHierarchy)
 		{
 			soundObj.PlayButtonSound();
-			PlayerPrefs.SetInt("SelectedLevel", s);
-			sp.SetActive(true);
+			PlayerPrefs.SetInt("SelectedLevel", levelNo);
+			loadingSp.SetActive(true);
 			Application.LoadLevel(Application.loadedLevel + 1);
 		}	
 	}

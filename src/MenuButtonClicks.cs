@@ -4,7 +4,7 @@ public class MenuButtonClicks : MonoBehaviour {
 	private GameObject menuFinder;
 	private GameObject MainMenuPanel;
 	private GameObject exitDialogPanel;
-	private GameObject SettingPanell;
+	private GameObject SettingPanel;
 	private GameObject chapterPanelBackGround;
 	private GameObject chapterPanel;
 	private GameObject HelpPanel;
@@ -30,7 +30,7 @@ public class MenuButtonClicks : MonoBehaviour {
 		exitDialogPanel = menuFinder.GetComponent<MenuHandler>().ExitDialogPanel;
 		SoundOnButton = menuFinder.GetComponent<MenuHandler>().SoundOnBtn;
 		SoundOffButton = menuFinder.GetComponent<MenuHandler>().SoundOffBtn;
-		SettingPanell = menuFinder.GetComponent<MenuHandler>().SettingPanel;
+		SettingPanel = menuFinder.GetComponent<MenuHandler>().SettingPanel;
 		MusicOnButton = menuFinder.GetComponent<MenuHandler>().MusicOnBtn;
 		MusicOffButton = menuFinder.GetComponent<MenuHandler>().MusicOffBtn;
 		soundObj = menuFinder.GetComponent<SoundHandler>();
@@ -51,7 +51,7 @@ public class MenuButtonClicks : MonoBehaviour {
 		else if(this.name == "btnBack")
 		{
 			MainMenuPanel.SetActive(true);
-			SettingPanell.SetActive(false);
+			SettingPanel.SetActive(false);
 		}
 		else if(this.name == "btnExit")			
 		{

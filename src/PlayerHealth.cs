@@ -6,8 +6,8 @@ public class PlayerHealth : MonoBehaviour {
 	private GameObject failedPanel;
 	private GameObject hudPanel;
 	private GameObject blackImage;
-	private GameObject redBloddImage;
-	private GameObject gunVieww;
+	private GameObject redBloodImage;
+	private GameObject gunView;
 	private GameObject m24_gun;
 	private GameObject PlayerHitImage;
 	public UILabel healthLabel ;
@@ -29,8 +29,8 @@ public class PlayerHealth : MonoBehaviour {
 		
 		failedPanel = levelhandlerObj.GetComponent<LevelHandler>().FailedPanel;
 		hudPanel = levelhandlerObj.GetComponent<LevelHandler>().HudPanel;
-		redBloddImage = levelhandlerObj.GetComponent<LevelHandler>().redBloodSp;
-		gunVieww = levelhandlerObj.GetComponent<LevelHandler>().gunView;
+		redBloodImage = levelhandlerObj.GetComponent<LevelHandler>().redBloodSp;
+		gunView = levelhandlerObj.GetComponent<LevelHandler>().gunView;
 		m24_gun = levelhandlerObj.GetComponent<LevelHandler>().myGUn;
 		
 		PlayerHitImage = levelhandlerObj.GetComponent<LevelHandler>().redBloodSp;
