@@ -45,11 +45,11 @@ public class Level7Spawner : MonoBehaviour {
 			Instantiate(myEnem22, allEnemiesPositions[3].transform.position, Quaternion.identity);	
 			Instantiate(myEnem22, allEnemiesPositions[3].transform.position, Quaternion.identity);			
 			CancelInvoke("EnemyGenerator");
-			Invoke("EE", 5);
+			Invoke("FinalWaveGenerator", 5);
 		}
 	}
 	
-	void EE()
+	void FinalWaveGenerator()
 	{		
 		Instantiate(myEnem22, allEnemiesPositions[4].transform.position, Quaternion.identity);	
 		Instantiate(myEnem22, allEnemiesPositions[4].transform.position, Quaternion.identity);
